@@ -1,0 +1,26 @@
+using System;
+using System.Collections.Generic;
+using UmasFileEncoder;
+using ArchitectureLayer.Architecture;
+
+namespace DisplayFileEncoder
+{
+    class IhmParameter : UMASObject
+    {
+        private const string GSP_PARAMETER = "GSP";
+
+        public override void DecodeUMASObject(IDictionary<string, object> values, string fileName, IKernel kernel)
+        {
+            Int16 GSP_parameter = this.ReadNextByte();
+
+            values.Add(GSP_PARAMETER, GSP_parameter);
+        }
+
+        public override void EncodeUMASObject(IDictionary<string, object> values)
+        {
+            Int16 GSP_parameter = (Int16)values[GSP_PARAMETER];
+
+            this.WriteNextByte((byte)GSP_parameter);
+        }
+    }
+}
