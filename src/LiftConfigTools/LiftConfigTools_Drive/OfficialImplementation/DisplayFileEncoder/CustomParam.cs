@@ -29,7 +29,7 @@ namespace DisplayFileEncoder
                 UInt16 offset = this.ReadNextUInt16();
                 UInt16 multiplier = this.ReadNextUInt16();
                 UInt16 divider = this.ReadNextUInt16();
-                UInt16 texteConfigured = this.ReadNextByte();
+                UInt16 textConfigured = this.ReadNextByte();
                 string label = this.ReadNextString(LABEL_MAX_LENGTH);
                 string unit = this.ReadNextString(UNIT_MAX_LENGTH);
 
@@ -37,7 +37,7 @@ namespace DisplayFileEncoder
                 values.Add(OFFSET + i.ToString(), offset);
                 values.Add(MULTIPLIER + i.ToString(), multiplier);
                 values.Add(DIVIDER + i.ToString(), divider);
-                values.Add(TEXT_CONFIGURED + i.ToString(), texteConfigured);
+                values.Add(TEXT_CONFIGURED + i.ToString(), textConfigured);
                 values.Add(LABEL + i.ToString(), label);
                 values.Add(UNIT + i.ToString(), unit);
             }
@@ -51,7 +51,7 @@ namespace DisplayFileEncoder
                 UInt16 offset = (UInt16)values[OFFSET + i.ToString()];
                 UInt16 multiplier = (UInt16)values[MULTIPLIER + i.ToString()];
                 UInt16 divider = (UInt16)values[DIVIDER + i.ToString()];
-                UInt16 texteConfigured = (UInt16)values[TEXT_CONFIGURED + i.ToString()];
+                UInt16 textConfigured = (UInt16)values[TEXT_CONFIGURED + i.ToString()];
                 string label = (string)values[LABEL + i.ToString()];
                 string unit = (string)values[UNIT + i.ToString()];
 
@@ -59,7 +59,7 @@ namespace DisplayFileEncoder
                 this.WriteNextUInt16(offset);
                 this.WriteNextUInt16(multiplier);
                 this.WriteNextUInt16(divider);
-                this.WriteNextByte((byte)texteConfigured);
+                this.WriteNextByte((byte)textConfigured);
                 this.WriteNextString(label, LABEL_MAX_LENGTH);
                 this.WriteNextString(unit, UNIT_MAX_LENGTH);
             }

@@ -11,16 +11,16 @@ namespace DisplayFileEncoder
 
         public override void DecodeUMASObject(IDictionary<string, object> values, string fileName, IKernel kernel)
         {
-            Int16 GSP_parameter = this.ReadNextByte();
+            Int16 gspParameter = this.ReadNextByte();
 
-            values.Add(GSP_PARAMETER, GSP_parameter);
+            values.Add(GSP_PARAMETER, gspParameter);
         }
 
         public override void EncodeUMASObject(IDictionary<string, object> values)
         {
-            Int16 GSP_parameter = (Int16)values[GSP_PARAMETER];
+            Int16 gspParameter = (Int16)values[GSP_PARAMETER];
 
-            this.WriteNextByte((byte)GSP_parameter);
+            this.WriteNextByte((byte)gspParameter);
         }
     }
 }

@@ -56,17 +56,17 @@ namespace DisplayFileEncoder
                 this.ClearUserMenuEntry();
             }
 
-            UInt16 nb_Items = this.ReadNextByte();
+            UInt16 nbItems = this.ReadNextByte();
 
-            values.Add(NB_USER_ITEMS, nb_Items);
+            values.Add(NB_USER_ITEMS, nbItems);
 
             parameterList.Clear();
 
-            for (int i = 0; i < nb_Items; i++)
+            for (int i = 0; i < nbItems; i++)
             {
                 UInt16 parameterHMIIndex = this.ReadNextUInt16();
 
-                IParameter parameter = this.GetParameFromHmiIndex(parameterHMIIndex, kernel);
+                IParameter parameter = this.GetParameterFromHmiIndex(parameterHMIIndex, kernel);
                 if ( null != parameter)
                 {
                     this.parameterList.Add(parameter);                 
@@ -83,11 +83,11 @@ namespace DisplayFileEncoder
             //Clear all USER_MENU_TABLE 
             for (int iConf = 0; iConf < 3; iConf++)
             { 
-                IConfiguration umaConfig = model.GetConfiguration(String.Format("UmasDisplay.Conf{0}", iConf));
-                umaConfig.GetAttribute(NB_USER_ITEMS).ChangeFrom(this, 0);
+                IConfiguration umasConfig = model.GetConfiguration(String.Format("UmasDisplay.Conf{0}", iConf));
+                umasConfig.GetAttribute(NB_USER_ITEMS).ChangeFrom(this, 0);
                 for (int i = 0; i < NB_MAX_OF_USER_PARAMETERS; i++)
                 {
-                    umaConfig.GetAttribute(USER_MENU_TABLE + i).ChangeFrom(this, 0); 
+                    umasConfig.GetAttribute(USER_MENU_TABLE + i).ChangeFrom(this, 0); 
                 }
             }
 
@@ -103,10 +103,10 @@ namespace DisplayFileEncoder
         /// <summary>
         /// Gets the IParameter in the DeviceParameters model according to an HmiIndex
         /// </summary>
-        /// <param name="HmiIndex">The HMIEncoded.</param>
+        /// <param name="hmiIndex">The HMI index.</param>
         /// <param name="kernelSystem">The Kernel.</param>
         /// <returns>The IParameter</returns>
-        private IParameter GetParameFromHmiIndex(UInt16 HmiIndex, IKernel kernelSystem)
+        private IParameter GetParameterFromHmiIndex(UInt16 hmiIndex, IKernel kernelSystem)
         {
             IParameter parameter = null;
 
@@ -115,7 +115,7 @@ namespace DisplayFileEncoder
                 IConfiguration ram = this.model.GetConfiguration("RAM");
                 foreach (IParameter param in ram.GetParameters())
                 {
-                    if (param.GetAttribute("HmiIndex").AsString().Equals(HmiIndex.ToString()))
+                    if (param.GetAttribute("HmiIndex").AsString().Equals(hmiIndex.ToString()))
                     {
                         parameter = param;
                         break;
@@ -128,13 +128,13 @@ namespace DisplayFileEncoder
 
         private void UpdateMyMenuList(List<IParameter> parameterList, string fileName)
         {
-            string[] sTemp = fileName.Split(new string[] { "." }, 5, System.StringSplitOptions.RemoveEmptyEntries);
+            string[] fileNameParts = fileName.Split(new string[] { "." }, 5, System.StringSplitOptions.RemoveEmptyEntries);
             string groupMyMenu = string.Empty;
-            if (sTemp[4].Equals("Conf0"))
+            if (fileNameParts[4].Equals("Conf0"))
                 groupMyMenu = "ParametersListDataSources.TVMenu.0MyMenu";
-            else if (sTemp[4].Equals("Conf1"))
+            else if (fileNameParts[4].Equals("Conf1"))
                 groupMyMenu = "ParametersListDataSources.TVMenu.1MyMenu";
-            else if (sTemp[4].Equals("Conf2"))
+            else if (fileNameParts[4].Equals("Conf2"))
                 groupMyMenu = "ParametersListDataSources.TVMenu.2MyMenu";
 
             IGroup group = this.model.GetGroup(groupMyMenu);
@@ -148,10 +148,10 @@ namespace DisplayFileEncoder
 
         public override void EncodeUMASObject(IDictionary<string, object> values)
         {
-            UInt16 nb_Items = (UInt16)values[NB_USER_ITEMS];
-            this.WriteNextByte((byte)nb_Items);
+            UInt16 nbItems = (UInt16)values[NB_USER_ITEMS];
+            this.WriteNextByte((byte)nbItems);
 
-            for (int i = 0; i < nb_Items; i++)
+            for (int i = 0; i < nbItems; i++)
             {
                 UInt16 parameterHMIIndex = (UInt16)values[USER_MENU_TABLE + i.ToString()];
                 this.WriteNextUInt16(parameterHMIIndex);

@@ -46,10 +46,10 @@ namespace UmasFileEncoder
 
             }
 
-            foreach (KeyValuePair<byte, UMASObject> Object in this.umasObjects)
+            foreach (KeyValuePair<byte, UMASObject> entry in this.umasObjects)
             {
-                UMASObject obj = Object.Value;
-                byte tag = Object.Key;
+                UMASObject obj = entry.Value;
+                byte tag = entry.Key;
                 int length = 0;
 
                 obj.ClearOutputData();
