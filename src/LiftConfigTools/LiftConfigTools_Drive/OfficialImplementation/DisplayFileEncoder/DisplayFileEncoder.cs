@@ -6,10 +6,9 @@ namespace DisplayFileEncoder
     {
         /// <summary>
         /// Constructor of the DisplayFileEncoder
-        ///  Create and add UMASObject in relation with the specific red display file sections
+        ///  Create and add UMASObject in relation with the specific read display file sections
         /// </summary>
         public DisplayFileEncoder()
-            : base()
         {
             this.umasObjects.Add((byte)ObjectID.UserMenuID, new UserMenu(this.kernel));
             this.umasObjects.Add((byte)ObjectID.IhmParameterID, new IhmParameter());

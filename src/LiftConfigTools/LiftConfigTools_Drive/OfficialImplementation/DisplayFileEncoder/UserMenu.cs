@@ -91,7 +91,7 @@ namespace DisplayFileEncoder
                 }
             }
 
-            //Clear all parmeterManager's MyMenu group
+            //Clear all ParametersManager's MyMenu groups
             IGroup group0myMenu = model.GetGroup("ParametersListDataSources.TVMenu.0MyMenu");
             IGroup group1myMenu = model.GetGroup("ParametersListDataSources.TVMenu.1MyMenu");
             IGroup group2myMenu = model.GetGroup("ParametersListDataSources.TVMenu.2MyMenu");

@@ -57,8 +57,7 @@ namespace UmasFileEncoder
             byte highByte = this.buffer[this.currentByteIndex++];
             byte lowByte = this.buffer[this.currentByteIndex++];
 
-            UInt16 result = (UInt16)((highByte << 8) + lowByte);
-            return result;
+            return (UInt16)((highByte << 8) + lowByte);
         }
         /// <summary>
         /// ReadNextString : Read N bytes on the global flow and build a string
@@ -69,7 +68,7 @@ namespace UmasFileEncoder
             string readString = Encoding.ASCII.GetString(this.buffer.ToArray(), this.currentByteIndex, length);
             this.currentByteIndex += length;
 
-            //Remove all additional part in string (2 row: all character after characer '\0' is remove)
+            //Remove all additional part in string (all characters from the first '\0' are removed)
             //Example = "abc\0\0" => "abc"
             int pos = readString.IndexOf('\0');
             if (pos >= 0)

@@ -50,11 +50,10 @@ namespace UmasFileEncoder
             {
                 UMASObject obj = entry.Value;
                 byte tag = entry.Key;
-                int length = 0;
 
                 obj.ClearOutputData();
                 obj.EncodeUMASObject(decodedValues);
-                length = obj.OutputData.Length;
+                int length = obj.OutputData.Length;
 
                 //Only File with length > 0, have data on it. Others file don't have any data.
                 if (length != 0)
@@ -139,13 +138,12 @@ namespace UmasFileEncoder
                 var attribute = pair.GetAttribute();
                 string key = attribute.Id;
 
-                object newValue = null;
                 if (key == _ValueAttribute)
                 {
                     key = attribute.Parent.Id;
                 }
 
-                if (this.decodedValues.TryGetValue(key, out newValue))
+                if (this.decodedValues.TryGetValue(key, out object newValue))
                 {
                     attribute.ChangeFrom(this, newValue);
                 }
