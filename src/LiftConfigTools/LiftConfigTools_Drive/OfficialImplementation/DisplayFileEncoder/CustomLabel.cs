@@ -30,20 +30,20 @@ namespace DisplayFileEncoder
             string driveName = this.ReadNextString(MAX_DRIVE_NAME_LENGTH);
             string serialNumber = this.ReadNextString(MAX_SERIAL_NUMBER_LENGTH);
             string userMenuName = this.ReadNextString(MAX_USER_MENU_NAME_LENGTH);
-            string serviceMessageLine1 = this.ReadNextString(MAX_SERVICE_MESSAGE_LINE1_LENGTH);
-            string serviceMessageLine2 = this.ReadNextString(MAX_SERVICE_MESSAGE_LINE2_LENGTH);
-            string serviceMessageLine3 = this.ReadNextString(MAX_SERVICE_MESSAGE_LINE3_LENGTH);
-            string serviceMessageLine4 = this.ReadNextString(MAX_SERVICE_MESSAGE_LINE4_LENGTH);
-            string serviceMessageLine5 = this.ReadNextString(MAX_SERVICE_MESSAGE_LINE5_LENGTH);
+            string SvcMsgLine1 = this.ReadNextString(MAX_SERVICE_MESSAGE_LINE1_LENGTH);
+            string SvcMsgLine2 = this.ReadNextString(MAX_SERVICE_MESSAGE_LINE2_LENGTH);
+            string SvcMsgLine3 = this.ReadNextString(MAX_SERVICE_MESSAGE_LINE3_LENGTH);
+            string SvcMsgLine4 = this.ReadNextString(MAX_SERVICE_MESSAGE_LINE4_LENGTH);
+            string SvcMsgLine5 = this.ReadNextString(MAX_SERVICE_MESSAGE_LINE5_LENGTH);
 
             values.Add(DRIVE_NAME, driveName);
             values.Add(SERIAL_NUMBER, serialNumber);
             values.Add(USER_MENU_NAME, userMenuName);
-            values.Add(SERVICE_MESSAGE_LINE1, serviceMessageLine1);
-            values.Add(SERVICE_MESSAGE_LINE2, serviceMessageLine2);
-            values.Add(SERVICE_MESSAGE_LINE3, serviceMessageLine3);
-            values.Add(SERVICE_MESSAGE_LINE4, serviceMessageLine4);
-            values.Add(SERVICE_MESSAGE_LINE5, serviceMessageLine5);
+            values.Add(SERVICE_MESSAGE_LINE1, SvcMsgLine1);
+            values.Add(SERVICE_MESSAGE_LINE2, SvcMsgLine2);
+            values.Add(SERVICE_MESSAGE_LINE3, SvcMsgLine3);
+            values.Add(SERVICE_MESSAGE_LINE4, SvcMsgLine4);
+            values.Add(SERVICE_MESSAGE_LINE5, SvcMsgLine5);
         }
 
         
@@ -52,20 +52,20 @@ namespace DisplayFileEncoder
             string driveName = (string)values[DRIVE_NAME];
             string serialNumber = (string)values[SERIAL_NUMBER];
             string userMenuName = (string)values[USER_MENU_NAME];
-            string serviceMessageLine1 = (string)values[SERVICE_MESSAGE_LINE1];
-            string serviceMessageLine2 = (string)values[SERVICE_MESSAGE_LINE2];
-            string serviceMessageLine3 = (string)values[SERVICE_MESSAGE_LINE3];
-            string serviceMessageLine4 = (string)values[SERVICE_MESSAGE_LINE4];
-            string serviceMessageLine5 = (string)values[SERVICE_MESSAGE_LINE5];
+            string SvcMsgLine1 = (string)values[SERVICE_MESSAGE_LINE1];
+            string SvcMsgLine2 = (string)values[SERVICE_MESSAGE_LINE2];
+            string SvcMsgLine3 = (string)values[SERVICE_MESSAGE_LINE3];
+            string SvcMsgLine4 = (string)values[SERVICE_MESSAGE_LINE4];
+            string SvcMsgLine5 = (string)values[SERVICE_MESSAGE_LINE5];
 
             this.WriteNextString(driveName, MAX_DRIVE_NAME_LENGTH);
             this.WriteNextString(serialNumber, MAX_SERIAL_NUMBER_LENGTH);
             this.WriteNextString(userMenuName, MAX_USER_MENU_NAME_LENGTH);
-            this.WriteNextString(serviceMessageLine1, MAX_SERVICE_MESSAGE_LINE1_LENGTH);
-            this.WriteNextString(serviceMessageLine2, MAX_SERVICE_MESSAGE_LINE2_LENGTH);
-            this.WriteNextString(serviceMessageLine3, MAX_SERVICE_MESSAGE_LINE3_LENGTH);
-            this.WriteNextString(serviceMessageLine4, MAX_SERVICE_MESSAGE_LINE4_LENGTH);
-            this.WriteNextString(serviceMessageLine5, MAX_SERVICE_MESSAGE_LINE5_LENGTH);
+            this.WriteNextString(SvcMsgLine1, MAX_SERVICE_MESSAGE_LINE1_LENGTH);
+            this.WriteNextString(SvcMsgLine2, MAX_SERVICE_MESSAGE_LINE2_LENGTH);
+            this.WriteNextString(SvcMsgLine3, MAX_SERVICE_MESSAGE_LINE3_LENGTH);
+            this.WriteNextString(SvcMsgLine4, MAX_SERVICE_MESSAGE_LINE4_LENGTH);
+            this.WriteNextString(SvcMsgLine5, MAX_SERVICE_MESSAGE_LINE5_LENGTH);
         }
     }
 }
